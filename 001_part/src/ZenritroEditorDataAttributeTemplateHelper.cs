@@ -157,7 +157,7 @@ public class ZenritroEditorDataAttributeTemplateHelper<T> where T : class
 
     /// <summary>
     /// Indexes, sorts and draws every visible property tagged with TAttrib. Returns true when a
-    /// value other than an enum was changed.
+    /// value was changed.
     /// </summary>
     protected bool _displayCustomAttributes<TAttrib>(PropertyInfo[] properties, PropertyInfo[] prefabPropertiesOrNil, bool _bEditor, bool _bReadOnly) where TAttrib : Attribute, IAttributeProperty
     {
@@ -259,9 +259,9 @@ public class ZenritroEditorDataAttributeTemplateHelper<T> where T : class
             {
                 Enum enumVal = (Enum)valueObj;
                 Enum newEnumVal = _enumGUILayout(displayName, enumVal, _bEditor, filter);
-                // An enum change is written to the property but does not set bHasChanged.
                 if (!enumVal.Equals(newEnumVal))
                 {
+                    bHasChanged = true;
                     property.SetValue(m_target, newEnumVal, null);
                 }
             }

@@ -1,0 +1,4 @@
+public interface Observer<T>
+{
+    void Notify(T _concreteObserver);
+}

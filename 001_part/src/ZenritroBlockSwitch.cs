@@ -1,0 +1,7 @@
+public class ZenritroBlockSwitch : ZenritroBlockBase
+{
+    public enum SwitchIconID
+    {
+        None,
+    }
+}

@@ -1,0 +1,7 @@
+public enum eDirection
+{
+    North,
+    East,
+    South,
+    West,
+}
