@@ -168,16 +168,10 @@ namespace UnityEngine
     public enum WrapMode
     {
         Default,
-        Once,
-        Loop,
-        PingPong,
-        ClampForever,
     }
 
     public struct Keyframe
     {
-        public float time;
-        public float value;
     }
 
     public class AnimationCurve

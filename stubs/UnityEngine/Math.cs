@@ -29,11 +29,6 @@ namespace UnityEngine
         {
             get { return new Vector2(0, 0); }
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:0.##}, {1:0.##})", x, y);
-        }
     }
 
     public struct Vector3
