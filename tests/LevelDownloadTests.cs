@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -42,7 +41,9 @@ public class LevelDownloadTests : IDisposable
         File.WriteAllText(Path.Combine(m_folder, "My Level.xml"), "<level/>");
         File.WriteAllText(Path.Combine(m_folder, "b.xml"), "<b/>");
         File.WriteAllText(Path.Combine(m_folder, "notes.txt"), "notes");
-        Process server = Process.Start(new ProcessStartInfo("dotnet", new string[] { Path.Combine(AppContext.BaseDirectory, "LevelServer.dll"), m_folder, m_port.ToString() }) { RedirectStandardOutput = true });
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", new string[] { Path.Combine(AppContext.BaseDirectory, "LevelServer.dll"), m_folder, m_port.ToString() });
+        start.RedirectStandardOutput = true;
+        Process server = Process.Start(start);
         try
         {
             Assert.StartsWith("Level server stand-in serving", server.StandardOutput.ReadLine());

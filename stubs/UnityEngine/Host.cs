@@ -101,6 +101,7 @@ namespace UnityEngine
                 Object.Destroy(gameObject);
             }
             Engine.s_coroutines.Clear();
+            // Twice, so that nothing is held and nothing was held before.
             SetInput(new KeyCode[0], new int[0], Vector3.zero);
             SetInput(new KeyCode[0], new int[0], Vector3.zero);
             GuiLines.Clear();
