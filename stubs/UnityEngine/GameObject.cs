@@ -299,10 +299,11 @@ namespace UnityEngine
             T component = GetComponent<T>();
             foreach (GameObject child in children())
             {
-                if (component == null)
+                if (component != null)
                 {
-                    component = child.transform.GetComponentInChildren<T>();
+                    return component;
                 }
+                component = child.transform.GetComponentInChildren<T>();
             }
             return component;
         }
