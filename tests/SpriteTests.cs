@@ -29,7 +29,7 @@ public class SpriteTests
     }
 
     [Fact]
-    public void VerticesSwayWithSharedAmplitude()
+    public void VerticesSwayWithEachModifiersAmplitude()
     {
         Scene scene = Scenes.Build("VertexModifier");
         ((VertexModifier)scene.Script).Amplitude = 0.1f;
@@ -42,7 +42,7 @@ public class SpriteTests
         otherModifier.transform.parent = otherPlant.transform;
         otherModifier.AddComponent<VertexModifier>();
         Assert.Contains("frame 2: vertices: (-0.63, -0.5, 0) (0.5, -0.5, 0) (-0.35, 0.5, 0) (0.5, 0.5, 0)", Play.Run(scene, "Amplitude=0.3"));
-        Assert.Equal(-0.5f + Mathf.Sin(-0.5f) * 0.3f, otherSprite.GetVertex(0).x, 4);
+        Assert.Equal(-0.5f + Mathf.Sin(-0.5f) * 0.1f, otherSprite.GetVertex(0).x, 4);
         ((VertexModifier)scene.Script).Amplitude = 0.1f;
     }
 }

@@ -94,5 +94,8 @@ public class TweakPanelTests
 
         Assert.Equal(string.Empty, pass(helper, true, out bChanged));
         Assert.False(bChanged);
+
+        tagged.Child = null;
+        Assert.Contains("Label: Child (of the root)\nTextField: \nLabel: Mode", pass(helper, false, out bChanged));
     }
 }

@@ -32,8 +32,8 @@ private bool m_bNeedCrouchValue;
 
         // A height of 2 with factor 0.5 gives a crouch height of 1.
         m_heightCrouch = CrouchHeightFactor * m_height;
-        // The center drops by the factor itself, so a center of 1 becomes 0.5.
-        m_offsetCrouch = m_offset - CrouchHeightFactor;
+        // The center drops by half the removed height, so a center of 1 becomes 0.5.
+        m_offsetCrouch = m_offset - (m_height - m_heightCrouch) * 0.5f;
 	}
 	
 	void Update()

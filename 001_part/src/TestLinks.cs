@@ -31,10 +31,16 @@ public class TestLinks : MonoBehaviour
         else if ( Input.GetMouseButtonDown(1) )
         {
             Debug.Log( (name) + "ID " + gameObject.GetInstanceID() );
-            Debug.Log( (m_links1.name) + "ID " +m_links1.GetInstanceID() );
+            if ( m_links1 != null )
+            {
+                Debug.Log( (m_links1.name) + "ID " +m_links1.GetInstanceID() );
+            }
             Debug.Log( (m_links2.name) + "ID " + m_links2.GetInstanceID() );
             
-            Debug.Log( (m_links1.name) );
+            if ( m_links1 != null )
+            {
+                Debug.Log( (m_links1.name) );
+            }
         }
 	}
 }

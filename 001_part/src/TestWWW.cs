@@ -133,19 +133,25 @@ public class TestWWW : MonoBehaviour
 
         downloadedDir += _filename;
         Debug.Log("Write file: " + downloadedDir);
+        FileStream stream = null;
         try
         {   
-            FileStream stream = File.Create( downloadedDir );
+            stream = File.Create( downloadedDir );
             
             byte[] bytes = ZenritroUtil.GetBytes( _content );
             stream.Write(bytes, 0, bytes.Length);
-        
-            stream.Close();
         }
         catch ( System.Exception e )
         {
             // Failures are logged, not rethrown, so the caller never learns the write failed.
             Debug.LogError("Write file failed: " + e.Message);
+        }
+        finally
+        {
+            if ( stream != null )
+            {
+                stream.Close();
+            }
         }
 
     }

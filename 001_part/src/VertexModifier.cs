@@ -11,8 +11,7 @@ public class VertexModifier : MonoBehaviour
 
 
     /// <summary>
-    /// These statics are shared by every instance, and Update reads them, so the last value set on
-    /// any instance drives them all.
+    /// These statics are shared by every instance and keep the last value set on any of them.
     /// </summary>
     private static float _Amplitude = 0.1f;
     private static float _Speed = 1.0f;
@@ -86,13 +85,13 @@ public class VertexModifier : MonoBehaviour
     {
         // Only vertices 0 and 2 sway, sideways by up to Amplitude, e.g. 0.1 gives ±0.1. With Wave
         // 1, one unit of height shifts the phase by one radian.
-        m_vertex[0].x = m_vertexBase[0].x + Mathf.Sin(m_time + (m_pos.y + m_vertexBase[0].y) * _Wave) * _Amplitude;
-        m_vertex[2].x = m_vertexBase[2].x + Mathf.Sin(m_time + (m_pos.y + m_vertexBase[2].y) * _Wave) * _Amplitude;
+        m_vertex[0].x = m_vertexBase[0].x + Mathf.Sin(m_time + (m_pos.y + m_vertexBase[0].y) * m_wave) * m_amplitude;
+        m_vertex[2].x = m_vertexBase[2].x + Mathf.Sin(m_time + (m_pos.y + m_vertexBase[2].y) * m_wave) * m_amplitude;
 
         Sprite.SetVertex(0, m_vertex[0]); 
         Sprite.SetVertex(2, m_vertex[2]); 
         
         // Speed scales how fast the phase advances; 2 doubles the sway rate.
-        m_time += Time.deltaTime * _Speed;
+        m_time += Time.deltaTime * m_speed;
     }
 }

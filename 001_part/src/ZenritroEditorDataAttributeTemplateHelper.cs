@@ -252,8 +252,7 @@ public class ZenritroEditorDataAttributeTemplateHelper<T> where T : class
             }
 
             object valueObj = property.GetValue(m_target, null);
-            // A null value would throw here, since GetType is called on the value itself.
-            Type valueType = valueObj.GetType();
+            Type valueType = valueObj != null ? valueObj.GetType() : property.PropertyType;
             GUILayout.BeginHorizontal();
             if (valueType.IsEnum)
             {
