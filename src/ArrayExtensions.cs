@@ -17,10 +17,5 @@ namespace System
             Array.Copy(_array, index + 1, shorter, index, shorter.Length - index);
             _array = shorter;
         }
-
-        public static TOut[] ConvertAll<TIn, TOut>(TIn[] _array, Converter<TIn, TOut> _converter)
-        {
-            return Array.ConvertAll(_array, _converter);
-        }
     }
 }

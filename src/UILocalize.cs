@@ -41,7 +41,7 @@ public class UILocalize : MonoBehaviour
 	{
 		Localization loc = Localization.instance;
 		// Each key's translation fills the matching {n} placeholder in format, in key order.
-		string[] arr = System.ArrayExtensions.ConvertAll<string,string>(keys, (k) => { return loc.Get(k); } );
-		label.text = System.StringExtensions.format(format, arr);
+		string[] arr = System.Array.ConvertAll<string,string>(keys, (k) => { return loc.Get(k); } );
+		label.text = System.String.Format(format, arr);
 	}
 }
