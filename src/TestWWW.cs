@@ -162,24 +162,24 @@ public class TestWWW : MonoBehaviour
     /// </summary>
     protected IEnumerator _makeWwwRequest( string _url, OnPhpRequestDone _callback, object _callbackParams )
     {
-        WWW theScore = new WWW(_url);
+        WWW www = new WWW(_url);
 
         // Yielding a WWW resumes the coroutine only once the download has finished.
-        yield return theScore;
+        yield return www;
 
         // A null error means success.
-        if (theScore.error == null)
+        if (www.error == null)
         {
             if ( _callback != null )
             {
-                _callback(true, theScore.text, _callbackParams);
+                _callback(true, www.text, _callbackParams);
             }
         }
         else
         {
             if ( _callback != null )
             {
-                _callback(false, theScore.error, _callbackParams);
+                _callback(false, www.error, _callbackParams);
             }
         }
 
